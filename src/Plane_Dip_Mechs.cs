@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Plane_Dip_Mechs : MonoBehaviour {
+
+public float new_tilt_dips;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// Roll follows yaw scaled by new_tilt_dips: a yaw of 30 and a factor of 0.5 give a roll of
+		// 15.
+		transform.localEulerAngles = new Vector3(transform.localEulerAngles.x,transform.localEulerAngles.y,transform.localEulerAngles.y*new_tilt_dips);
+	
+	}
+}
