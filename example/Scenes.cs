@@ -78,8 +78,6 @@ public static class Scenes {
 		Sound("GP").loop = true;
 		foreach (string name in new[] { "Button", "Level_fail", "Level_complete", "bus_door", "cpt_speaking", "vibrations", "decent", "problem_with_plane", "crowd_concern", "everybodymove" })
 			Sound(name);
-		// Level3, Level5 and Level8 have no map camera.
-		if (level != "Level3" && level != "Level5" && level != "Level8") Make<Camera>("Map_Camera", null, false);
 		gp.main_camera = Make<Camera>("Main Camera").gameObject;
 		gp.main_camera.AddComponent<AudioListener>();
 		gp.second_camera = Make<Camera>("Second Camera", null, false).gameObject;
@@ -99,6 +97,8 @@ public static class Scenes {
 		gp.gp_2 = Button("Pause Button", canvas);
 		gp.gp_3 = Button("Camera Button", canvas);
 		gp.gp_4 = Button("Bus Door Button", canvas, false);
+		// Level3, Level5 and Level8 have no map camera button.
+		if (level != "Level3" && level != "Level5" && level != "Level8") Button("Map_Camera", canvas);
 		Button("Fire_Hose_Button", canvas, false);
 		gp.loading_screen = Loading(canvas);
 		gp.objective_dailoug = Make("Objective", canvas, false);

@@ -20,6 +20,22 @@ public abstract class GameTest : IDisposable {
 	public void Dispose () { File.Delete(prefs); }
 
 	protected static GameObject Find (string name) { return GameObject.Find(name); }
+	// Active or not, as a scene's reference to it would be.
+	protected static GameObject Any (string name) {
+		foreach (GameObject root in Engine.Roots) {
+			GameObject found = Any(root.transform, name);
+			if (found != null) return found;
+		}
+		return null;
+	}
+	static GameObject Any (Transform t, string name) {
+		if (t.name == name) return t.gameObject;
+		foreach (Transform child in t) {
+			GameObject found = Any(child, name);
+			if (found != null) return found;
+		}
+		return null;
+	}
 	protected static GamePlay_Script Gameplay { get { return Find("Gameplay Script").GetComponent<GamePlay_Script>(); } }
 	protected static bool Logged (string line) { return Engine.log.Contains(line); }
 
@@ -33,7 +49,7 @@ public abstract class GameTest : IDisposable {
 	protected static GamePlay_Script Play (string level) {
 		Engine.LoadLevel(level);
 		Engine.Run(1.2f);
-		Click("OK", "Ok_dailoug_pressed");
+		Click("Gameplay Script", "Ok_dailoug_pressed");
 		return Gameplay;
 	}
 
