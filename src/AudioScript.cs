@@ -18,6 +18,7 @@ public class AudioScript : MonoBehaviour {
 	public AudioClip HorseDeathClip;
 	public AudioClip ZebraDeathClip;
 	public AudioClip ElephantClip;
+	public AudioClip crashClip;
 	private AudioSource HowlingSource;
 	private AudioSource DeerDeathSource;
 	private AudioSource HorseDeathSource;
@@ -67,6 +68,7 @@ public class AudioScript : MonoBehaviour {
 		smallAttackSource = getAudioSource (smallAttackClip, false, false, 1.0f);
 		runSource = getAudioSource (runClip, false, false, 0.1f);
 		waterSplashSource =  getAudioSource (waterSplashClip, false, false, 1.0f);
+		crashSource = getAudioSource (crashClip, false, false, 1.0f);
 		HowlingSource = getAudioSource (HowlingClip, false, false, 1.0f);
 		ElephantSource = getAudioSource (ElephantClip, false, false, 1.0f);
 		DeerDeathSource = getAudioSource (DeerDeathClip, false, false, 1.0f);

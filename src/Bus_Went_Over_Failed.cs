@@ -18,12 +18,13 @@ public class Bus_Went_Over_Failed : MonoBehaviour {
 	void OnCollisionEnter(Collision col)
 	{
 		// Either a bus or a fuel tanker hitting the person switches the Animator to the run-over
-		// state and clears both movement flags.
+		// state, clears both movement flags and fails the level 2 s later.
 		if(col.transform.root.tag == "bus" || col.transform.root.tag =="Fuel_Tanker")
 		{
 			gameObject.GetComponent<Animator>().SetBool("vehicle_over_the_person",true);
 			gameObject.GetComponent<Animator>().SetBool("stop_movement",false);
 			gameObject.GetComponent<Animator>().SetBool("start_movement",false);
+			StartCoroutine(call_level_fail());
 		}
 	}
 

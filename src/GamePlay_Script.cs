@@ -593,7 +593,6 @@ public class GamePlay_Script : MonoBehaviour {
 			GssAdSdk.TenlogixAds.logScreen("User Completed : "+Application.loadedLevelName);
 			// Only Level1 reads a default of 1. Each later branch needs the stored value to equal
 			// the level's predecessor step, so replaying an old level does not unlock again.
-			// Level6 has no branch; Level7 moves the value from 6 to 7.
 			if(Application.loadedLevelName=="Level1" && PlayerPrefs.GetInt("already_level_unlocked",1)==1)
 			{
 				PlayerPrefs.SetInt("unlockLevel",2);
@@ -620,17 +619,17 @@ public class GamePlay_Script : MonoBehaviour {
 				PlayerPrefs.SetInt("unlockLevel",6);
 				PlayerPrefs.SetInt("already_level_unlocked",6);
 			}else
-			if(Application.loadedLevelName=="Level7" && PlayerPrefs.GetInt("already_level_unlocked")==6)
+			if(Application.loadedLevelName=="Level6" && PlayerPrefs.GetInt("already_level_unlocked")==6)
 			{
 				PlayerPrefs.SetInt("unlockLevel",7);
 				PlayerPrefs.SetInt("already_level_unlocked",7);
 			}else
-			if(Application.loadedLevelName=="Level8" && PlayerPrefs.GetInt("already_level_unlocked")==7)
+			if(Application.loadedLevelName=="Level7" && PlayerPrefs.GetInt("already_level_unlocked")==7)
 			{
 				PlayerPrefs.SetInt("unlockLevel",8);
 				PlayerPrefs.SetInt("already_level_unlocked",8);
 			}else
-			if(Application.loadedLevelName =="Level9" && PlayerPrefs.GetInt("already_level_unlocked")==8)
+			if(Application.loadedLevelName =="Level8" && PlayerPrefs.GetInt("already_level_unlocked")==8)
 			{
 				PlayerPrefs.SetInt("unlockLevel",9);
 				PlayerPrefs.SetInt("already_level_unlocked",9);

@@ -214,8 +214,8 @@ public class Hose_Attacher : MonoBehaviour {
 	{
 		loop_breaker = true;
 		not_touched = true;
-		// Judges as 50, which is inside the 39 to 64 window, so this path always succeeds.
-		value_calculator_slider_hose(50);
+		// Judges the swinging slider's value at the tap.
+		value_calculator_slider_hose(hose_slider.GetComponent<Slider>().value);
 	}
 	public void value_calculator_slider_hose(float a)
 	{

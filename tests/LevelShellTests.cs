@@ -137,6 +137,19 @@ public class LevelShellTests : GameTest {
 	}
 
 	[Fact]
+	public void CompletingLevels6To8LightsLevels7To9 () {
+		PlayerPrefs.SetInt("unlockLevel", 6);
+		PlayerPrefs.SetInt("already_level_unlocked", 6);
+		foreach (string level in new[] { "Level6", "Level7", "Level8", "Level7" }) {
+			Play(level);
+			Click("Gameplay Script", "level_complete_dailoug");
+		}
+		Engine.LoadLevel("LevelSelection");
+		Engine.Frame(0.02f);
+		for (int i = 1; i <= 10; i++) Assert.Equal(i <= 9, Find("Level " + i).GetComponent<Button>().interactable);
+	}
+
+	[Fact]
 	public void NextLoadsTheFollowingLevelAndLevel8EndsInTheMainMenu () {
 		for (int level = 1; level <= 8; level++) {
 			Engine.LoadLevel("Level" + level);

@@ -76,6 +76,7 @@ namespace UnityEngine {
 			foreach (Component c in components) if (c is T) return (T)(object)c;
 			return default(T);
 		}
+		public T[] GetComponents<T> () { return components.OfType<T>().ToArray(); }
 		public T AddComponent<T> () where T : Component, new() { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent (string className) { return AddComponent(typeof(Object).Assembly.GetType("UnityEngine." + className)); }
 		public Component AddComponent (Type type) {
