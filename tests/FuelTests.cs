@@ -67,3 +67,16 @@ public class FuelTests : GameTest {
 		Assert.Null(Find("Hose Canvas"));
 	}
 }
+
+public class TankerTests : GameTest {
+	[Fact]
+	public void TankerFillsSavesTheCheckpointAndStartsTheFillers () {
+		Play("Level2");
+		Engine.Run(2f);
+		Stop_Tanker_Fill_The_Plane zone = Find("Fuel_Tanker_Parking").GetComponent<Stop_Tanker_Fill_The_Plane>();
+		Stay(zone, Tagged("Fuel_Tanker"), 3.7f);
+		Assert.Equal("true", PlayerPrefs.GetString("check_point_level2"));
+		Assert.True(Find("Filler 1") != null && Find("Filler 2") != null && Find("Fueler") == null && Find("Tanker Ring") == null);
+		Assert.True(Find("Controls") == null && Find("Pause Button") != null);
+	}
+}

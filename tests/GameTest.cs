@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -64,6 +66,27 @@ public abstract class GameTest : IDisposable {
 	protected static void Stay (Component receiver, GameObject other, float seconds) {
 		Touch(receiver, "OnTriggerEnter", other);
 		Engine.Run(seconds, () => Touch(receiver, "OnTriggerStay", other));
+	}
+
+	// The script on a new object with a box collider; its unset GameObject fields are handed new
+	// inactive objects named after them (two for an array), the parking ring an empty Image.
+	protected static T Rig<T> (string name = null, GameObject parent = null) where T : MonoBehaviour, new() {
+		T script = Scenes.Make<T>(name ?? typeof(T).Name, parent);
+		script.gameObject.AddComponent<BoxCollider>();
+		foreach (FieldInfo f in typeof(T).GetFields()) {
+			if (f.FieldType == typeof(GameObject) && f.GetValue(script) == null)
+				f.SetValue(script, Scenes.Make(f.Name, null, false));
+			if (f.FieldType == typeof(GameObject[]))
+				f.SetValue(script, new[] { Scenes.Make(f.Name + "_0", null, false), Scenes.Make(f.Name + "_1", null, false) });
+		}
+		if (Ring(script) != null) Ring(script).fillAmount = 0;
+		return script;
+	}
+	protected static Image Ring (MonoBehaviour zone) {
+		FieldInfo f = zone.GetType().GetField("bus_parking_radial_image");
+		if (f == null) return null;
+		GameObject ring = (GameObject)f.GetValue(zone);
+		return ring.GetComponent<Image>() ?? ring.AddComponent<Image>();
 	}
 
 	protected static GameObject Tagged (string tag, string name = "Vehicle") {

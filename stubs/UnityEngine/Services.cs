@@ -110,7 +110,7 @@ namespace UnityEngine {
 	}
 
 	public static class Physics {
-		// The nearest enabled collider box on an active object that the ray crosses within the distance.
+		// The nearest enabled collider box on an active object that the ray enters within the distance.
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit { distance = float.MaxValue };
 			Vector3 dir = direction.normalized;
@@ -118,7 +118,7 @@ namespace UnityEngine {
 				if (!box.enabled) continue;
 				Quaternion inv = Quaternion.Inverse(box.transform.rotation);
 				Vector3 o = inv * (origin - box.transform.position) - box.center, d = inv * dir;
-				float near = 0, far = maxDistance;
+				float near = float.MinValue, far = maxDistance;
 				float[] os = { o.x, o.y, o.z }, ds = { d.x, d.y, d.z }, hs = { box.size.x / 2, box.size.y / 2, box.size.z / 2 };
 				for (int i = 0; i < 3 && near <= far; i++) {
 					if (Math.Abs(ds[i]) < 1e-8f) {
@@ -129,7 +129,7 @@ namespace UnityEngine {
 					near = Math.Max(near, Math.Min(t1, t2));
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if (near <= far && near < hit.distance) hit = new RaycastHit { collider = box, distance = near };
+				if (near <= far && near >= 0 && near < hit.distance) hit = new RaycastHit { collider = box, distance = near };
 			}
 			return hit.collider != null;
 		}
