@@ -24,10 +24,7 @@ public class FireTests : GameTest {
 		Assert.True(flames.emissionRate == 5 && slider.value == 5);
 		Stay(hose, flames.transform.parent.gameObject, 0.24f);
 		Assert.Null(Find("Fire"));
-		Engine.Run(1.9f);
-		Assert.Null(Find("Level Complete Dialog"));
-		Engine.Run(0.2f);
-		Assert.NotNull(Find("Level Complete Dialog"));
+		AppearsAfter(2f, "Level Complete Dialog");
 	}
 
 	[Fact]

@@ -107,10 +107,7 @@ public class FlightTests : GameTest {
 		Plane_Camera_Rig rig = Scenes.Make<Plane_Camera_Rig>("Propellor Plane Camera Rig");
 		Touch(plane, "OnTriggerEnter", Scenes.Make("Ocean Water"));
 		Assert.True(rig.planeDestroyed);
-		Engine.Run(0.7f);
-		Assert.Null(Find("levelFailDialog"));
-		Engine.Run(0.1f);
-		Assert.NotNull(Find("levelFailDialog"));
+		AppearsAfter(0.75f, "levelFailDialog");
 		Touch(plane, "OnTriggerEnter", Scenes.Make("ParkingSpot"));
 		Assert.True(plane.rigidbody.isKinematic);
 		Engine.Run(1.05f);

@@ -89,6 +89,14 @@ public abstract class GameTest : IDisposable {
 		return ring.GetComponent<Image>() ?? ring.AddComponent<Image>();
 	}
 
+	// The object is off until that much more game time has passed, then on.
+	protected static void AppearsAfter (float seconds, string name) {
+		Engine.Run(seconds - 0.1f);
+		Assert.Null(Find(name));
+		Engine.Run(0.2f);
+		Assert.NotNull(Find(name));
+	}
+
 	protected static GameObject Tagged (string tag, string name = "Vehicle") {
 		GameObject g = Scenes.Make(name);
 		g.tag = tag;

@@ -13,10 +13,7 @@ public class WalkerTests : GameTest {
 		Touch(runOver, "OnCollisionEnter", Tagged("Passenger", "Walker"));
 		Touch(runOver, "OnCollisionEnter", Find("My_Passanger_Bus"));
 		Assert.True(person.GetComponent<Animator>().GetBool("vehicle_over_the_person"));
-		Engine.Run(1.9f);
-		Assert.Null(Find("Level Fail Dialog"));
-		Engine.Run(0.2f);
-		Assert.NotNull(Find("Level Fail Dialog"));
+		AppearsAfter(2f, "Level Fail Dialog");
 	}
 
 	[Fact]

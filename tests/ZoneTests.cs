@@ -14,10 +14,7 @@ public class ZoneTests : GameTest {
 			Touch(zone, "OnTriggerEnter", Tagged(tag));
 			Assert.Null(Find("Controls"));
 			Assert.Equal(tag != "city", Find("MAIN").GetComponent<Vehicle_Controls>().handBrake);
-			Engine.Run(1.9f);
-			Assert.Null(Find("Level Fail Dialog"));
-			Engine.Run(0.2f);
-			Assert.NotNull(Find("Level Fail Dialog"));
+			AppearsAfter(2f, "Level Fail Dialog");
 		}
 	}
 
@@ -45,10 +42,7 @@ public class ZoneTests : GameTest {
 		Touch(end, "OnTriggerEnter", Tagged("bus"));
 		Touch(end, "OnTriggerEnter", Tagged("Player"));
 		Assert.NotNull(Find("Finish Banner"));
-		Engine.Run(2.9f);
-		Assert.Null(Find("Level Complete Dialog"));
-		Engine.Run(0.2f);
-		Assert.NotNull(Find("Level Complete Dialog"));
+		AppearsAfter(3f, "Level Complete Dialog");
 	}
 
 	[Fact]
