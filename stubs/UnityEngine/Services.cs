@@ -34,7 +34,7 @@ namespace UnityEngine {
 		public static int height = 768;
 	}
 
-	public enum KeyCode { None, Space, Escape, D, Return }
+	public enum KeyCode { None, Space, Escape, D }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch {
