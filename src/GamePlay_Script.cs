@@ -363,7 +363,7 @@ public class GamePlay_Script : MonoBehaviour {
 
 	/// <summary>
 	/// Same two-state counter: odd presses spray and enable the hose trigger collider; even presses
-	/// stop it. The button sprite is only changed on the down press.
+	/// stop it. The button sprite shows down while spraying and up when stopped.
 	/// </summary>
 	public void fire_hose_on()
 	{
@@ -381,6 +381,7 @@ public class GamePlay_Script : MonoBehaviour {
 		{
 			fire_hose.SetActive(false);
 			fire_hose.transform.parent.gameObject.GetComponent<MoveAround>().enabled=false;
+			GameObject.Find("Fire_Hose_Button").GetComponent<Image>().sprite=fire_hose_up;
 			GameObject.Find("FireTruck_parked").transform.GetChild(7).GetComponent<BoxCollider>().enabled=false;
 			fire_hose_counter=0;	
 		}

@@ -186,6 +186,7 @@ public class LevelShellTests : GameTest {
 		Assert.Equal("fire_hose_down", Find("Fire_Hose_Button").GetComponent<Image>().sprite.name);
 		Click("Gameplay Script", "fire_hose_on");
 		Assert.False(Find("Fire Hose") != null || hose.enabled || Find("Hose Nozzle").GetComponent<MoveAround>().enabled);
+		Assert.Equal("fire_hose_up", Find("Fire_Hose_Button").GetComponent<Image>().sprite.name);
 	}
 
 	[Fact]
