@@ -99,15 +99,16 @@ namespace UnityEngine {
 			}
 			return null;
 		}
-		internal static object Call (object target, MethodInfo m, object[] args) {
-			try { return m.Invoke(target, args); }
-			catch (TargetInvocationException e) { Report(e.InnerException); return null; }
+		// A coroutine that the method returns is started.
+		internal static void Call (MonoBehaviour target, MethodInfo m, object[] args) {
+			object result;
+			try { result = m.Invoke(target, args); }
+			catch (TargetInvocationException e) { Report(e.InnerException); return; }
+			if (result is IEnumerator) target.StartCoroutine((IEnumerator)result);
 		}
 		static void Invoke (MonoBehaviour b, string name) {
 			MethodInfo m = Method(b.GetType(), name);
-			if (m == null) return;
-			object result = Call(b, m, null);
-			if (result is IEnumerator) b.StartCoroutine((IEnumerator)result);
+			if (m != null) Call(b, m, null);
 		}
 		// As the engine does, an exception in a script is logged and the frame goes on.
 		static void Report (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace); }

@@ -91,15 +91,13 @@ namespace UnityEngine {
 		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
 			bool received = false;
 			if (activeInHierarchy) {
-				foreach (Component c in components.ToList()) {
-					if (!(c is MonoBehaviour)) continue;
+				foreach (MonoBehaviour c in components.OfType<MonoBehaviour>().ToList()) {
 					var m = Engine.Method(c.GetType(), methodName);
 					if (m == null) continue;
 					received = true;
 					ParameterInfo[] ps = m.GetParameters();
 					object arg = ps.Length == 0 || value == null || ps[0].ParameterType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, ps[0].ParameterType, CultureInfo.InvariantCulture);
-					object result = Engine.Call(c, m, ps.Length == 0 ? null : new[] { arg });
-					if (result is IEnumerator) ((MonoBehaviour)c).StartCoroutine((IEnumerator)result);
+					Engine.Call(c, m, ps.Length == 0 ? null : new[] { arg });
 				}
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)

@@ -146,7 +146,7 @@ namespace UnityEngine {
 	public class AndroidJavaClass : AndroidJavaObject {
 		public AndroidJavaClass (string className) : base(className) { }
 		public T CallStatic<T> (string methodName, params object[] args) {
-			Engine.Print("Java " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
+			Call(methodName, args);
 			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(className) : default(T);
 		}
 	}
