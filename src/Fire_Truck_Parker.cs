@@ -64,8 +64,8 @@ public class Fire_Truck_Parker : MonoBehaviour {
     void OnTriggerStay(Collider col)
     {
         if (
-            (col.transform.root.tag=="Fire_Bragde")||
-            (col.transform.root.tag=="Ambulance")  && 
+            ((col.transform.root.tag=="Fire_Bragde")||
+            (col.transform.root.tag=="Ambulance"))  && 
            stay_not_call_back==false 
            )
         {

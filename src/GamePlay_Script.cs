@@ -116,10 +116,10 @@ public class GamePlay_Script : MonoBehaviour {
 	public bool test_complete;
 	
 	/// <summary>
-	/// Escape is the Android back button, so it opens the pause dialog.
+	/// Escape is the Android back button, so it opens the pause dialog unless the level has ended.
 	/// </summary>
 	void Update () {
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape) && level_complete_or_fail_event==false)
 		{
 			pause_game_play();
 		}

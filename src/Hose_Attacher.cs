@@ -101,11 +101,10 @@ public class Hose_Attacher : MonoBehaviour {
 			hose_object.transform.LookAt(destination.transform);
 			hose_object.transform.Translate(Vector3.forward * speed * Time.deltaTime);
 		}
-		if(success_hose && !fail_hose && arrived_at_destination)
+		if(success_hose && !fail_hose && arrived_at_destination && !once_cour)
 		{
 			once_cour = true;
-			// Runs every frame after arrival, so a new coroutine starts each frame; each one
-			// reactivates the slider and sets the flag after a second.
+			// Runs once after arrival: the slider comes on and the flag is set a second later.
 			StartCoroutine(turn_on_slider());
 		}
 
@@ -148,13 +147,11 @@ public class Hose_Attacher : MonoBehaviour {
 					destination = GameObject.Find("destination_fail_4").gameObject;
 				}
 
-
+				// Started once, so the fail dialog is called once 3 seconds after the miss.
+				StartCoroutine(failed_call());
 			}
 			hose_object.transform.LookAt(destination.transform);
 			hose_object.transform.Translate(Vector3.forward * speed * Time.deltaTime);
-			// Started every frame while failing, so several failed_call coroutines each show the
-			// fail dialog after 3 seconds.
-			StartCoroutine(failed_call());
 		}
 	}
 	IEnumerator failed_call()

@@ -213,6 +213,8 @@ public class LevelSelectionScript : MonoBehaviour, GSSAndroidInApp.IinAppPurchas
 
 	public void backButton()
 	{
+		// The main menu makes a new MM, so the kept one goes.
+		Destroy(GameObject.Find("MM"));
 		Application.LoadLevel("MainMenu");
 	}
 	public void PurchaseSuccessful(string Id)

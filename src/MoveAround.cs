@@ -15,9 +15,9 @@ public class MoveAround : MonoBehaviour {
 	public float MaxRotationSpeed = 500f;
 	/// <summary>
 	/// Touches count only when starting between one fifth of the screen height and that plus 1/1.65
-	/// of the height; Screen size is read once when the field is set.
+	/// of the height; Screen size is read once at Start.
 	/// </summary>
-	private Rect DragArea = new Rect(0,Screen.height/5, Screen.width, Screen.height/1.65f);
+	private Rect DragArea;
 	public float touchXDistance;
 	public float touchYDistance;
 	public GameObject target;
@@ -34,6 +34,7 @@ public class MoveAround : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		target = this.gameObject;
+		DragArea = new Rect(0,Screen.height/5, Screen.width, Screen.height/1.65f);
 	}
 	void OnGUI()
 	{

@@ -22,6 +22,8 @@ public class PanWithMouse : MonoBehaviour
 	{
 		mTrans = transform;
 		mStart = mTrans.localRotation;
+		// Held at the screen centre until a touch, so the camera starts level.
+		pos = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0);
 	}
 
 	void Update ()
@@ -29,7 +31,7 @@ public class PanWithMouse : MonoBehaviour
 		float delta = Time.deltaTime;
 		
 		if(Input.touchCount > 0)
-			pos = Input.GetTouch(0).deltaPosition;
+			pos = Input.GetTouch(0).position;
 		
 		
 		

@@ -164,9 +164,10 @@ public class PlayerJoyStick : MonoBehaviour {
 		
 		//only move player if touched and there is a finger in the joystick zone
 		if(isJoyStickTouched == true && Input.touchCount > 0){ 
-			// Movement checks touch 0, not touchToWatch; a touch outside the left quarter of the
-			// screen releases the stick.
-			if(Input.GetTouch(0).position.x < Screen.width/4){
+			// A finger lifted before the stick's one moves it down the touch list. The stick's touch
+			// leaving the left quarter of the screen releases the stick.
+			touchToWatch = Mathf.Min(touchToWatch, Input.touchCount - 1);
+			if(Input.GetTouch(touchToWatch).position.x < Screen.width/4){
 				
 					joyTrans.position = moveJoyStick();
 					moveHorseWithRotation();

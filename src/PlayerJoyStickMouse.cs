@@ -125,13 +125,12 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         
-        // GetKey is true every frame the key is held, so a held key restarts the jump or attack
-        // each frame.
-        if (Input.GetKey(KeyCode.Space)) {
+        // Only the frame a key goes down starts a jump or attack.
+        if (Input.GetKeyDown(KeyCode.Space)) {
 			isJumping_call_anim();
         }
 		
-		if (Input.GetKey(KeyCode.D)) {
+		if (Input.GetKeyDown(KeyCode.D)) {
 			isAttacking_call_anim();
 		}
 		
@@ -148,9 +147,8 @@ public class PlayerJoyStickMouse : MonoBehaviour {
         }
         
         
-        // && binds tighter than ||, so on Android the jump and attack checks are skipped; only
-        // iPhone checks them.
-        if(Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer  && isJumping == false && isAttacking == false ){
+        // On Android and iPhone the touches are read only while no jump or attack runs.
+        if((Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)  && isJumping == false && isAttacking == false ){
                     
 				// Cleared every frame and set again only while a touch is on the texture.
 				isJoyStickTouched = false;
@@ -262,8 +260,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	
 	public void runWalkAnim (int animIndexX) {
 		
-        // Reads the walk array with the idle cycle index, not with animIndexX.
-        previous_State_ani = AnimationClipsWalk[animIndex];
+        previous_State_ani = AnimationClipsWalk[animIndexX];
         if(isJumping == false && isAttacking == false ){
 		           player.animation.Play(AnimationClipsWalk[animIndexX]);
         }

@@ -55,6 +55,7 @@ public class Police_Station_Reached : MonoBehaviour {
 		{
 			if (!once) 
 			{
+				once = true;
 				// Lets go of the hand brake input first. The door Animator is enabled so the open
 				// and close flags can take effect.
 				GameObject.Find ("MAIN").SendMessage ("HandBrakeDown");

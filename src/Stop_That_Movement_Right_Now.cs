@@ -22,6 +22,7 @@ public class Stop_That_Movement_Right_Now : MonoBehaviour {
 			parent_walker.GetComponent<Animator>().SetBool("stop_movement",true);
 			parent_walker.GetComponent<Animator>().SetBool("start_movement",false);
 			once_again_entered=true;
+			StopAllCoroutines();
 		}
 	}
 	void OnTriggerExit(Collider col)

@@ -43,6 +43,14 @@ public class CharacterTests : GameTest {
 		Engine.Frame(0.02f);
 		Assert.True(!stick.isJoyStickTouched && clips.IsPlaying("idle"));
 		Assert.Equal(new Vector3(0.1f, 0.2f, 0), stick.transform.position);
+		// The stick taken by a second finger, then the first lifts.
+		Input.touches.Add(new Touch { position = new Vector2(20, 153.6f) });
+		Input.touches.Add(new Touch { position = new Vector2(150, 153.6f) });
+		Engine.Frame(0.02f);
+		Input.touches.RemoveAt(0);
+		Input.touches[0] = new Touch { position = new Vector2(120, 153.6f) };
+		Engine.Frame(0.02f);
+		Assert.Equal(120 / 1024f, stick.transform.position.x, 4);
 	}
 
 	[Fact]
@@ -92,11 +100,13 @@ public class CharacterTests : GameTest {
 		Input.mouseUp = true;
 		Engine.Frame(0.02f);
 		Assert.True(!stick.isJoyStickTouched && clips.IsPlaying("idle"));
+		Input.pressed.Add(KeyCode.Space);
 		Input.held.Add(KeyCode.Space);
-		Engine.Frame(0.02f);
+		Engine.Run(0.6f);
 		Assert.True(clips.IsPlaying("Jump"));
+		Assert.Equal(0.67f, player.position.y, 3);
 		Input.held.Clear();
-		Engine.Run(1.6f);
+		Engine.Run(1f);
 		Input.pressed.Add(KeyCode.D);
 		Engine.Frame(0.02f);
 		Assert.True(clips.IsPlaying("attack"));
@@ -112,13 +122,15 @@ public class CharacterTests : GameTest {
 	[Fact]
 	public void CameraSwaysTowardTheTouchAndHelpersFaceAndTurn () {
 		PanWithMouse pan = Scenes.Make<PanWithMouse>("Camera");
+		Engine.Frame(0.02f);
+		Assert.Equal(Quaternion.identity, pan.transform.localRotation);
 		Simple_Look_At look = Scenes.Make<Simple_Look_At>("Looker");
 		look.target = Scenes.Make("Target").transform;
 		look.target.position = new Vector3(1, 0, 0);
 		Scenes.Make<WheelRotation>("Wheel").Wheel = Scenes.Make<WheelCollider>("Axle");
 		Find("Axle").GetComponent<WheelCollider>().rpm = 60;
 		Scenes.Make<Wheel_Rotation_Script>("Wheel 2").gameObject.AddComponent<WheelCollider>().rpm = 30;
-		Input.touches.Add(new Touch { deltaPosition = new Vector2(1024, 768) });
+		Input.touches.Add(new Touch { position = new Vector2(1024, 768) });
 		Engine.Frame(0.02f);
 		Assert.Equal(0.5f, pan.transform.eulerAngles.y, 3);
 		Assert.Equal(359.7f, pan.transform.eulerAngles.x, 3);

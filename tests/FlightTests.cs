@@ -162,5 +162,8 @@ public class FlightTests : GameTest {
 		Assert.Equal(Mathf.Sin(0.4f), shake.transform.localPosition.x, 4);
 		Assert.Equal(Mathf.Sin(0.4f), shake.transform.localEulerAngles.z, 3);
 		Assert.Equal(15f, dip.transform.localEulerAngles.z, 3);
+		dip.transform.localEulerAngles = new Vector3(0, 350, 0);
+		Engine.Frame(0.02f);
+		Assert.Equal(355f, dip.transform.localEulerAngles.z, 3);
 	}
 }

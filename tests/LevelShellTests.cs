@@ -107,6 +107,9 @@ public class LevelShellTests : GameTest {
 		Click("Gameplay Script", "level_fail_dailoug");
 		Click("Gameplay Script", "level_complete_dailoug");
 		Click("Gameplay Script", "level_fail_dailoug");
+		Input.pressed.Add(KeyCode.Escape);
+		Engine.Frame(0.02f);
+		Assert.Null(Find("Pause Dialog"));
 		Assert.NotNull(Find("Level Fail Dialog"));
 		Assert.Null(Find("Level Complete Dialog"));
 		Assert.Single(Engine.log.FindAll(l => l == "Vibrate"));

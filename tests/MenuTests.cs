@@ -99,10 +99,13 @@ public class MenuTests : GameTest {
 	[Fact]
 	public void BackLeavesLevelSelectionAndUnlockAllHidesPastNine () {
 		PlayerPrefs.SetInt("unlockLevel", 10);
-		Engine.LoadLevel("LevelSelection");
+		Engine.LoadLevel("MainMenu");
+		Engine.Frame(0.02f);
+		Click("Main Menu", "playButton");
 		Assert.Null(Find("Unlock All"));
 		Input.pressed.Add(KeyCode.Escape);
 		Engine.Frame(0.02f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Single(Engine.Roots, g => g.name == "MM");
 	}
 }

@@ -64,6 +64,8 @@ public class ZoneTests : GameTest {
 		Assert.True(bus.rigidbody.isKinematic && !controls.handBrake && Find("heres_your_stop").GetComponent<AudioSource>().isPlaying);
 		Click("Police Station", "button_pressed");
 		Assert.True(doors.GetBool("button_pressed_for_openning") && Find("getting_off_camaera") != null && Find("getting_off_button") == null);
+		Touch(station, "OnTriggerEnter", bus);
+		Assert.Null(Find("getting_off_button"));
 		Engine.Run(2.05f);
 		Assert.True(Find("getting_off_camaera") == null && Find("pass_camera_1") != null);
 		Engine.Run(3.05f);

@@ -124,6 +124,14 @@ namespace UnityEngine {
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp(v, 0, 1); }
 		public static float Sin (float f) { return (float)Math.Sin(f); }
+		public static int Min (int a, int b) { return a < b ? a : b; }
+		// The shortest turn from one angle to another, -180..180.
+		public static float DeltaAngle (float current, float target) {
+			float d = (target - current) % 360;
+			if (d > 180) d -= 360;
+			if (d <= -180) d += 360;
+			return d;
+		}
 	}
 
 	public static class Random {

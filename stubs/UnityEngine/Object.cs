@@ -143,6 +143,10 @@ namespace UnityEngine {
 			Engine.Step(c);
 			return c;
 		}
+		public void StopAllCoroutines () {
+			foreach (Coroutine c in Engine.coroutines) if (c.owner == this) c.done = true;
+			Engine.coroutines.RemoveAll(c => c.done);
+		}
 		public static void print (object message) { Debug.Log(message); }
 	}
 
